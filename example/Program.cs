@@ -1,5 +1,4 @@
 using System;
-using Cysano.BaoTa;
 
 namespace Cysano.BaoTa.Example
 {

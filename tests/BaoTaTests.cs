@@ -1,5 +1,4 @@
 using System;
-using Cysano.BaoTa;
 using NewLife.Configuration;
 using Xunit;
 
