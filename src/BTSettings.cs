@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
-using NewLife;
 using NewLife.Configuration;
-using NewLife.Log;
 
 namespace Cysano.BaoTa
 {
